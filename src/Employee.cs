@@ -99,7 +99,7 @@ namespace QuadeTra.EmployeeManage {
           sqlselect += condition + " Order by Employee.Code ";
 
           string strMess = null;
-          if (!WebUtility.erpweb.LoadDBdata(sqlselect, "Employee", ref ds, ref strMess)) throw new Exception(strMess);
+          if (!WebUtility.erpweb.LoadDBdata(sqlselect, "Employee", out ds, out strMess)) throw new Exception(strMess);
       }
       private void bgLoadDb_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
           if (e.Error == null) {
@@ -166,7 +166,7 @@ namespace QuadeTra.EmployeeManage {
                 "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                 string strMess = "";
 
-               if (QuadeTra.CommonWeb.WebUtility.erpweb.DeleteOneKeyRecord(((DataView)dgGrid.DataSource)[dgGrid.CurrentCell.RowIndex]["EmployeeID"], "Employee", "EmployeeID",ref strMess)) {
+               if (QuadeTra.CommonWeb.WebUtility.erpweb.DeleteOneKeyRecord(((DataView)dgGrid.DataSource)[dgGrid.CurrentCell.RowIndex]["EmployeeID"], "Employee", "EmployeeID",out strMess)) {
                     ((DataView)dgGrid.DataSource).Delete(dgGrid.CurrentCell.RowIndex);
                     ((DataView)dgGrid.DataSource).Table.AcceptChanges();
                 }

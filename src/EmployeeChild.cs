@@ -117,7 +117,7 @@ namespace QuadeTra.EmployeeManage
                     tempDs.Tables["Employee"].Columns.Remove("District");
                     tempDs.Tables["Employee"].Columns.Remove("DistrictCode");
                     tempDs.Tables["Employee"].Columns.Remove("EmployeeType");
-                    if (WebUtility.erpweb.InsertSingleTableRecord(ref tempDs, "Employee", "EmployeeID", ref strError))
+                    if (WebUtility.erpweb.InsertSingleTableRecord(ref tempDs, "Employee", "EmployeeID", out strError))
                     {
                         // The service assigns the key. The 0 written above is only a placeholder
                         // until this copies the returned EmployeeID back into the bound row.
@@ -175,7 +175,7 @@ namespace QuadeTra.EmployeeManage
                     tempDs.Tables["Employee"].Columns.Remove("EmployeeType");
                     // The changes table holds only modified rows, normally just the edited one,
                     // because every earlier save ends in AcceptChanges or RejectChanges.
-                    if (WebUtility.erpweb.UpdateOneKeyAllFieldTable(ref tempDs, "Employee", "EmployeeID", ref strError))
+                    if (WebUtility.erpweb.UpdateOneKeyAllFieldTable(ref tempDs, "Employee", "EmployeeID", out strError))
                     {
                         dataView.Table.AcceptChanges();
                         hasSave = true;
@@ -296,14 +296,14 @@ namespace QuadeTra.EmployeeManage
                 // and Fda rows are loaded once into the shared cboDataSet and reused by later
                 // forms. If any load fails, the message is shown and the remaining steps are
                 // skipped.
-                if (!WebUtility.erpweb.LoadDBdata("Select * From District Order by code", "District", ref dsDistrict, ref error))
+                if (!WebUtility.erpweb.LoadDBdata("Select * From District Order by code", "District", out dsDistrict, out error))
                 {
                     throw new Exception(error);
                 }
                 if (!((Utility.cboDataSet.TryGetValue("EmployeeType", out ds))))
                 {
                     // Only active types (Flag = 1) are listed, in Sequence order.
-                    if (!WebUtility.erpweb.LoadDBdata("Select * From EmployeeType WHERE (Flag = 1) Order by Sequence", "EmployeeType", ref ds, ref error))
+                    if (!WebUtility.erpweb.LoadDBdata("Select * From EmployeeType WHERE (Flag = 1) Order by Sequence", "EmployeeType", out ds, out error))
                     {
                         throw new Exception(error);
                     }
@@ -314,7 +314,7 @@ namespace QuadeTra.EmployeeManage
                 cboEmployeeType.DisplayMember = "Name";
                 if (!((Utility.cboDataSet.TryGetValue("Fda", out ds))))
                 {
-                    if (!WebUtility.erpweb.LoadDBdata("Select * From Fda Order by code", "Fda", ref ds, ref error))
+                    if (!WebUtility.erpweb.LoadDBdata("Select * From Fda Order by code", "Fda", out ds, out error))
                     {
                         throw new Exception(error);
                     }
@@ -377,7 +377,7 @@ namespace QuadeTra.EmployeeManage
             DataSet ds = null;
             string error = null;
             // Single quotes are doubled so the code stays inside the SQL string literal.
-            if (WebUtility.erpweb.LoadDBdata("SELECT Code, FullPath, FdaID FROM Fda Where (Code = '" + txtFdaCode.Text.Trim().Replace("'", "''") + "')", "Fda", ref ds, ref error))
+            if (WebUtility.erpweb.LoadDBdata("SELECT Code, FullPath, FdaID FROM Fda Where (Code = '" + txtFdaCode.Text.Trim().Replace("'", "''") + "')", "Fda", out ds, out error))
             {
                 if (ds.Tables["Fda"].Rows.Count > 0)
                 {
@@ -429,7 +429,7 @@ namespace QuadeTra.EmployeeManage
             }
             DataSet ds = null;
             string error = null;
-            if (WebUtility.erpweb.LoadDBdata("SELECT Code, FullPath, DistrictID FROM District WHERE (Code = '" + txtDistrictCode.Text.Trim().Replace("'", "''") + "')", "District", ref ds, ref error))
+            if (WebUtility.erpweb.LoadDBdata("SELECT Code, FullPath, DistrictID FROM District WHERE (Code = '" + txtDistrictCode.Text.Trim().Replace("'", "''") + "')", "District", out ds, out error))
             {
                 if (ds.Tables["District"].Rows.Count > 0)
                 {

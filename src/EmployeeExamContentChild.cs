@@ -272,6 +272,7 @@ namespace QuadeTra.EmployeeManage
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.TextBox txtName;
         private System.Windows.Forms.ComboBox cboProjectGroup;
+        private int employeeTypeID;
         protected override void InitCbo()
         {
             base.InitCbo();
@@ -282,7 +283,7 @@ namespace QuadeTra.EmployeeManage
 
                 // employeeTypeID is an int, so joining it into the SQL yields a number only;
                 // groups come back in their Sequence order.
-                if (!WebUtility.erpweb.LoadDBdata("SELECT * FROM EmployeeExamProject Where EmployeeTypeID=" + employeeTypeID + " Order by Sequence", "EmployeeExamProject", ref ds, ref strErr))
+                if (!WebUtility.erpweb.LoadDBdata("SELECT * FROM EmployeeExamProject Where EmployeeTypeID=" + employeeTypeID + " Order by Sequence", "EmployeeExamProject", out ds, out strErr))
                 {
                     throw new Exception(strErr);
                 }
@@ -365,7 +366,7 @@ namespace QuadeTra.EmployeeManage
                     // The grid table carries ExamProjectGroupName for display only; it is dropped
                     // from the copy before sending so the service sees only stored columns.
                     tempDs.Tables["EmployeeExamContent"].Columns.Remove("ExamProjectGroupName");
-                    if (WebUtility.erpweb.InsertSingleTableRecord(ref tempDs, "EmployeeExamContent", "EmployeeExamContentID", ref strErr))
+                    if (WebUtility.erpweb.InsertSingleTableRecord(ref tempDs, "EmployeeExamContent", "EmployeeExamContentID", out strErr))
                     {
                         // The service writes the key it assigned back into tempDs; copying it onto
                         // the grid row replaces the placeholder 0 set above.
@@ -403,7 +404,7 @@ namespace QuadeTra.EmployeeManage
                     tempDs = new DataSet();
                     tempDs.Tables.Add(dataView.Table.GetChanges());
                     tempDs.Tables["EmployeeExamContent"].Columns.Remove("ExamProjectGroupName");
-                    if (WebUtility.erpweb.UpdateOneKeyAllFieldTable(ref tempDs, "EmployeeExamContent", "EmployeeExamContentID", ref strErr))
+                    if (WebUtility.erpweb.UpdateOneKeyAllFieldTable(ref tempDs, "EmployeeExamContent", "EmployeeExamContentID", out strErr))
                     {
                         dataView.Table.AcceptChanges();
                         hasSave = true;

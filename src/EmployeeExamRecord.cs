@@ -4,13 +4,10 @@ using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
 
-using QuadeTra.Core.Entities;
-using QuadeTra.Core.Interface;
 using QuadeTra.Base;
 using QuadeTra.Core;
 using QuadeTra.Core.WinForms;
 
-using QuadeTra.Core.Exceptions;
 using QuadeTra.SharedWinForm;
 using QuadeTra.CommonWeb;
 using QuadeTra.SharedSelect;

@@ -366,10 +366,10 @@ namespace QuadeTra.EmployeeManage
                         drv.BeginEdit();
                         drv["EmployeeExamRecordID"] = Convert.ToInt32(dsEmployee.Tables["EmployeeExamRecord"].Rows[0]["EmployeeExamRecordID"].ToString());
                         // New totals are the stored totals plus the sums of this person's checked
-                        // items. The stored values go through Convert.ToInt32, so they must be
-                        // whole numbers.
-                        drv["BonusPoints"] = bonusTotal + Convert.ToInt32(dsEmployee.Tables["EmployeeExamRecord"].Rows[0]["BonusPoints"].ToString());
-                        drv["DeductionPoints"] = deductionTotal + Convert.ToInt32(dsEmployee.Tables["EmployeeExamRecord"].Rows[0]["DeductionPoints"].ToString());
+                        // items. The stored values go through Convert.ToDouble, so fractional
+                        // points are kept.
+                        drv["BonusPoints"] = bonusTotal + Convert.ToDouble(dsEmployee.Tables["EmployeeExamRecord"].Rows[0]["BonusPoints"].ToString());
+                        drv["DeductionPoints"] = deductionTotal + Convert.ToDouble(dsEmployee.Tables["EmployeeExamRecord"].Rows[0]["DeductionPoints"].ToString());
                         // The final score is 100 plus the accumulated bonus minus the accumulated
                         // deduction. For example, a stored bonus of 5 and deduction of 3, plus
                         // newly checked items worth bonus 2 and deduction 4, gives bonus 7 and
@@ -766,11 +766,11 @@ namespace QuadeTra.EmployeeManage
                     drv["EmployeeExamRecordID"] = var["EmployeeExamRecordID"];
                     drv["BonusPoints"] = Convert.ToDouble(dsRecord.Tables["EmployeeExamRecord"].Rows[0]["BonusPoints"].ToString()) - Convert.ToDouble(var["BonusPointsTotal"].ToString());
                     drv["DeductionPoints"] = Convert.ToDouble(dsRecord.Tables["EmployeeExamRecord"].Rows[0]["DeductionPoints"].ToString()) - Convert.ToDouble(var["DeductionPointsTotal"].ToString());
-                    // Here FinalPoints is computed as bonus minus deduction, with no base of 100.
+                    // FinalPoints is 100 plus the bonus minus the deduction, as in the save.
                     // For example, a stored bonus of 7 and deduction of 7, minus this batch's
                     // bonus 2 and deduction 4, gives bonus 5 and deduction 3, so the final score
-                    // is 2.
-                    sum = Convert.ToDouble(drv["BonusPoints"].ToString()) - Convert.ToDouble(drv["DeductionPoints"].ToString());
+                    // is 102.
+                    sum = 100 + Convert.ToDouble(drv["BonusPoints"].ToString()) - Convert.ToDouble(drv["DeductionPoints"].ToString());
                     drv["FinalPoints"] = sum;
                     drv.EndEdit();
                     DataSet ds1 = new DataSet();
@@ -898,7 +898,7 @@ namespace QuadeTra.EmployeeManage
                         // in the detail rows.
                         drv["BonusPoints"] = Convert.ToDouble(dsRecord.Tables["EmployeeExamRecord"].Rows[0]["BonusPoints"].ToString()) - bonusTotal;
                         drv["DeductionPoints"] = Convert.ToDouble(dsRecord.Tables["EmployeeExamRecord"].Rows[0]["DeductionPoints"].ToString()) - deductionTotal;
-                        sum = Convert.ToDouble(drv["BonusPoints"].ToString()) - Convert.ToDouble(drv["DeductionPoints"].ToString());
+                        sum = 100 + Convert.ToDouble(drv["BonusPoints"].ToString()) - Convert.ToDouble(drv["DeductionPoints"].ToString());
                         drv["FinalPoints"] = sum;
                         drv.EndEdit();
                         DataSet ds2 = new DataSet();

@@ -133,7 +133,7 @@ namespace QuadeTra.EmployeeManage
 			strSQL+="INNER JOIN EmployeeExamType ON EmployeeExamType.EmployeeExamTypeID=EmployeeExamRecordDetails.EmployeeExamTypeID ";
 			strSQL+="Where EmployeeExamRecordID = "+employeeExamRecordID;
 			string errDesc=null;
-			if(WebUtility.erpweb.LoadDBdata(strSQL,"EmployeeExamRecordDetails",ref dsDetail,ref errDesc)==false)
+			if(WebUtility.erpweb.LoadDBdata(strSQL,"EmployeeExamRecordDetails",out dsDetail,out errDesc)==false)
 			{
 				throw(new Exception(errDesc));
 			}
@@ -223,7 +223,7 @@ namespace QuadeTra.EmployeeManage
 				string errDesc="";
 				// The server row is deleted first. The local row is removed only after the server
 				// confirms, and AcceptChanges drops it without leaving a pending deletion.
-				if(WebUtility.erpweb.DeleteOneKeyRecord(((DataView)dgGrid.DataSource)[dgGrid.CurrentCell.RowIndex]["EmployeeExamRecordDetailsID"],"EmployeeExamRecordDetails","EmployeeExamRecordDetailsID",ref errDesc))
+				if(WebUtility.erpweb.DeleteOneKeyRecord(((DataView)dgGrid.DataSource)[dgGrid.CurrentCell.RowIndex]["EmployeeExamRecordDetailsID"],"EmployeeExamRecordDetails","EmployeeExamRecordDetailsID",out errDesc))
 				{
 					((DataView)dgGrid.DataSource).Delete(dgGrid.CurrentCell.RowIndex);
 					((DataView)dgGrid.DataSource).Table.AcceptChanges();
@@ -351,7 +351,7 @@ namespace QuadeTra.EmployeeManage
 				DataSet dataSource=null;
 				DataView dvTest = new DataView();
 				strSQL="Select EmployeeExamRecordID,DeductionPoints,BonusPoints,FinalPoints From EmployeeExamRecord where EmployeeExamRecordID="+employeeExamRecordID;
-				if (WebUtility.erpweb.LoadDBdata(strSQL,"EmployeeExamRecord",ref dataSource,ref errDesc))
+				if (WebUtility.erpweb.LoadDBdata(strSQL,"EmployeeExamRecord",out dataSource,out errDesc))
 				{
 					dvTest=dataSource.Tables["EmployeeExamRecord"].DefaultView;
 				}
@@ -381,7 +381,7 @@ namespace QuadeTra.EmployeeManage
 
 				DataSet dsSave = new DataSet();
 				dsSave.Tables.Add(dvTest.Table.GetChanges());
-				if (WebUtility.erpweb.UpdateOneKeyAllFieldTable(ref dsSave,"EmployeeExamRecord","EmployeeExamRecordID",ref errDesc)==true)
+				if (WebUtility.erpweb.UpdateOneKeyAllFieldTable(ref dsSave,"EmployeeExamRecord","EmployeeExamRecordID",out errDesc)==true)
 				{
 					dvTest.Table.AcceptChanges();
 				}

@@ -102,7 +102,7 @@ namespace QuadeTra.EmployeeManage {
 			String strMsg="";
 			// On failure the service message is rethrown so RunWorkerCompleted shows it through
 			// e.Error instead of binding the grid.
-			if (!WebUtility.erpweb.LoadDBdata(sSQL,"WorkDevelop",ref ds, ref strMsg)) {
+			if (!WebUtility.erpweb.LoadDBdata(sSQL,"WorkDevelop",out ds, out strMsg)) {
 				throw new Exception(strMsg);
 			}
 		}
@@ -203,7 +203,7 @@ namespace QuadeTra.EmployeeManage {
 				String strMsg = "";
 				// The local row is removed and committed only after the service reports success,
 				// so the view never loses a row the server still has.
-				if (WebUtility.erpweb.DeleteOneKeyRecord(((DataView)dgGrid.DataSource)[dgGrid.CurrentCell.RowIndex]["WorkDevelopID"], "WorkDevelop", "WorkDevelopID", ref strMsg)) {
+				if (WebUtility.erpweb.DeleteOneKeyRecord(((DataView)dgGrid.DataSource)[dgGrid.CurrentCell.RowIndex]["WorkDevelopID"], "WorkDevelop", "WorkDevelopID", out strMsg)) {
 					((DataView)dgGrid.DataSource).Delete(dgGrid.CurrentCell.RowIndex);
 					((DataView)dgGrid.DataSource).Table.AcceptChanges();
 				}

@@ -9,6 +9,17 @@ namespace QuadeTra.EmployeeManage
 {
     public partial class WorkDevelopChild : ChildGridForm
     {
+        private int employeeTypeID;
+        private string lastEmployeeCode = "";
+
+        public WorkDevelopChild(bool addMode, ref DataGridView dgGrid, int employeeTypeID, string title)
+            : base(addMode, ref dgGrid, title)
+        {
+            this.employeeTypeID = employeeTypeID;
+            InitializeComponent();
+            WebUtility.initWebService();
+        }
+
         protected override void LoadData()
         {
             base.LoadData();
@@ -25,6 +36,7 @@ namespace QuadeTra.EmployeeManage
                 dtDevelopDate.Value = (DateTime)drv["DevelopDate"];
             }
             txtEmployeeCode.Text = drv["EmployeeCode"].ToString();
+            txtEmployeeCode.Tag = drv["EmployeeCode"].ToString();
             txtEmployee.Text = drv["Employee"].ToString();
             txtEmployee.Tag = drv["EmployeeID"].ToString();
             hasSave = true;
