@@ -229,6 +229,7 @@ namespace QuadeTra.SharedSelect
                     break;
                 }
             }
+            dgGrid.Focus();
         }
 
         private void tbSave_Click(object sender, EventArgs e)
