@@ -11,14 +11,6 @@ namespace QuadeTra.EmployeeManage.Tests
     /// <summary>The grid tools of a module list: find, sort, show columns, kept column layout.</summary>
     public class GridToolsTests
     {
-        private static DataGridView Loaded(Control view)
-        {
-            DataGridView grid = Ui.Field<DataGridView>(view, "dgGrid");
-            Ui.WaitFor(() => grid.DataSource != null, "the list");
-            Ui.Pump(300);
-            return grid;
-        }
-
         [Fact]
         public void FindSortShowColumnsAndKeptWidthsWorkOnAList()
         {
@@ -29,7 +21,7 @@ namespace QuadeTra.EmployeeManage.Tests
             Ui.Run(() =>
             {
                 Control view = Ui.Command<Control>("CmdWorkDevelop2");
-                DataGridView grid = Loaded(view);
+                DataGridView grid = Views.Loaded(view);
                 grid.CurrentCell = grid.Rows[0].Cells[0];
 
                 Ui.Field<ToolStripButton>(view, "tbFind").PerformClick();
@@ -58,7 +50,7 @@ namespace QuadeTra.EmployeeManage.Tests
                 grid.Columns["Explain"].Width = 321;
                 Ui.Pump();
 
-                DataGridView reopened = Loaded(Ui.Command<Control>("CmdWorkDevelop2"));
+                DataGridView reopened = Views.Loaded(Ui.Command<Control>("CmdWorkDevelop2"));
                 Assert.Equal(321, reopened.Columns["Explain"].Width);
                 Assert.False(reopened.Columns["Memo"].Visible);
                 Assert.True(reopened.Columns["Employee"].Visible);

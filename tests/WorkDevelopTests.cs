@@ -12,27 +12,6 @@ namespace QuadeTra.EmployeeManage.Tests
     /// <summary>Work progress per employee type (工作开展情况).</summary>
     public class WorkDevelopTests
     {
-        private static DataGridView Loaded(Control view)
-        {
-            DataGridView grid = Ui.Field<DataGridView>(view, "dgGrid");
-            Ui.WaitFor(() => grid.DataSource != null && !Ui.Field<System.ComponentModel.BackgroundWorker>(view, "bgLoadDb").IsBusy, "the list");
-            Ui.Pump(100);
-            return grid;
-        }
-
-        private static DataRowView[] Rows(DataGridView grid)
-        {
-            return ((DataView)grid.DataSource).Cast<DataRowView>().ToArray();
-        }
-
-        private static WorkDevelopChild Child(Control view, string button)
-        {
-            Ui.Field<ToolStripButton>(view, button).PerformClick();
-            Ui.WaitFor(() => Ui.Open<WorkDevelopChild>() != null, "the edit form");
-            Ui.Pump(300);
-            return Ui.Open<WorkDevelopChild>();
-        }
-
         [Fact]
         public void EntriesAreAddedEditedAndDeletedFromTheMenu()
         {
@@ -42,31 +21,31 @@ namespace QuadeTra.EmployeeManage.Tests
             Ui.Run(() =>
             {
                 Control view = Ui.Command<Control>("CmdWorkDevelop1");
-                DataGridView grid = Loaded(view);
+                DataGridView grid = Views.Loaded(view);
 
-                WorkDevelopChild child = Child(view, "tbNew");
+                WorkDevelopChild child = Views.Child<WorkDevelopChild>(view, "tbNew");
                 TextBox codeBox = Ui.Field<TextBox>(child, "txtEmployeeCode");
-                codeBox.Text = otherCode;
+                Ui.Type(codeBox, otherCode);
                 Ui.Enter(codeBox);
                 Assert.Equal("工号为《" + otherCode + "》的人员不存在!", Ui.Messages.Single());
-                codeBox.Text = code;
+                Ui.Type(codeBox, code);
                 Ui.Enter(codeBox);
                 Assert.Equal("王五", Ui.Field<TextBox>(child, "txtEmployee").Text);
                 Ui.Field<DateTimePicker>(child, "dtDevelopDate").Value = new DateTime(2024, 3, 5);
                 Ui.Field<TextBox>(child, "txtExplain").Text = "宣传";
                 Ui.Field<Button>(child, "btnSave").PerformClick();
                 Ui.Pump();
-                DataRowView added = Rows(grid).Single(r => (int)r["EmployeeID"] == employeeID);
+                DataRowView added = Views.Rows(grid).Single(r => (int)r["EmployeeID"] == employeeID);
                 int id = (int)added["WorkDevelopID"];
                 Assert.True(id > 0);
                 Assert.Equal(1, Db.Id("SELECT EmployeeTypeID FROM WorkDevelop WHERE WorkDevelopID = @p0 AND Explain = '宣传'", id));
                 child.Close();
                 Ui.Pump();
 
-                grid.CurrentCell = grid.Rows[Array.IndexOf(Rows(grid), added)].Cells[0];
-                child = Child(view, "tbEdit");
+                grid.CurrentCell = grid.Rows[Array.IndexOf(Views.Rows(grid), added)].Cells[0];
+                child = Views.Child<WorkDevelopChild>(view, "tbEdit");
                 codeBox = Ui.Field<TextBox>(child, "txtEmployeeCode");
-                Ui.Call(child, "txtEmployeeCode_Leave", codeBox, EventArgs.Empty);
+                Ui.Leave(codeBox);
                 Assert.Equal(code, codeBox.Text);
                 Ui.Field<TextBox>(child, "txtExplain").Text = "检查";
                 Ui.Field<Button>(child, "btnSave").PerformClick();
@@ -80,7 +59,7 @@ namespace QuadeTra.EmployeeManage.Tests
                 Ui.Pump();
                 Assert.StartsWith("是否删除", Ui.Messages.Single());
                 Assert.Equal(0, Db.Id("SELECT count(*) FROM WorkDevelop WHERE WorkDevelopID = @p0", id));
-                Assert.DoesNotContain(Rows(grid), r => (int)r["WorkDevelopID"] == id);
+                Assert.DoesNotContain(Views.Rows(grid), r => (int)r["WorkDevelopID"] == id);
             });
         }
 
@@ -92,12 +71,12 @@ namespace QuadeTra.EmployeeManage.Tests
             Ui.Run(() =>
             {
                 Control view = Ui.Command<Control>("CmdWorkDevelop1");
-                Loaded(view);
-                WorkDevelopChild child = Child(view, "tbNew");
+                Views.Loaded(view);
+                WorkDevelopChild child = Views.Child<WorkDevelopChild>(view, "tbNew");
                 Ui.Field<TextBox>(child, "txtExplain").Text = "宣传";
                 Ui.Field<Button>(child, "btnSave").PerformClick();
                 TextBox codeBox = Ui.Field<TextBox>(child, "txtEmployeeCode");
-                codeBox.Text = code;
+                Ui.Type(codeBox, code);
                 Ui.Enter(codeBox);
                 Ui.Field<TextBox>(child, "txtExplain").Text = "";
                 Ui.Field<Button>(child, "btnSave").PerformClick();
@@ -121,7 +100,7 @@ namespace QuadeTra.EmployeeManage.Tests
             Ui.Run(() =>
             {
                 Control view = Ui.Command<Control>("CmdWorkDevelop1");
-                DataGridView grid = Loaded(view);
+                DataGridView grid = Views.Loaded(view);
                 Ui.OnOpen<WorkDevelopFilter>(filter =>
                 {
                     Ui.WaitFor(() => Ui.Field<ComboBox>(filter, "cboEmployee").Items.Count > 0, "the employees");
@@ -134,8 +113,8 @@ namespace QuadeTra.EmployeeManage.Tests
                     Ui.Field<Button>(filter, "btnOK").PerformClick();
                 });
                 Ui.Field<ToolStripButton>(view, "tbFilter").PerformClick();
-                Loaded(view);
-                Assert.Equal(new[] { new DateTime(2023, 5, 1), new DateTime(2023, 5, 31) }, Rows(grid).Select(r => (DateTime)r["DevelopDate"]));
+                Views.Loaded(view);
+                Assert.Equal(new[] { new DateTime(2023, 5, 1), new DateTime(2023, 5, 31) }, Views.Rows(grid).Select(r => (DateTime)r["DevelopDate"]));
                 Assert.StartsWith("人员:周八 日期:", Ui.Field<Label>(view, "lblMess").Text);
 
                 Ui.OnOpen<WorkDevelopFilter>(filter =>
@@ -146,12 +125,12 @@ namespace QuadeTra.EmployeeManage.Tests
                     Ui.Field<Button>(filter, "btnOK").PerformClick();
                 });
                 Ui.Field<ToolStripButton>(view, "tbFilter").PerformClick();
-                Loaded(view);
-                Assert.Equal(3, Rows(grid).Count(r => (int)r["EmployeeID"] == employeeID));
-                Assert.Contains(Rows(grid), r => (int)r["EmployeeID"] == other);
+                Views.Loaded(view);
+                Assert.Equal(3, Views.Rows(grid).Count(r => (int)r["EmployeeID"] == employeeID));
+                Assert.Contains(Views.Rows(grid), r => (int)r["EmployeeID"] == other);
 
-                DataGridView type2 = Loaded(Ui.Command<Control>("CmdWorkDevelop2"));
-                Assert.DoesNotContain(Rows(type2), r => (int)r["EmployeeID"] == employeeID);
+                DataGridView type2 = Views.Loaded(Ui.Command<Control>("CmdWorkDevelop2"));
+                Assert.DoesNotContain(Views.Rows(type2), r => (int)r["EmployeeID"] == employeeID);
             });
         }
     }

@@ -185,10 +185,23 @@ namespace QuadeTra.EmployeeManage.Tests.Support
             throw new MissingMethodException(owner.GetType().Name, name);
         }
 
-        /// <summary>Types Enter into a field, as the KeyPress handlers wired by the form see it.</summary>
-        public static void Enter(Control control)
+        /// <summary>Goes into a field, as a click does (its Enter handler runs), and types the text.</summary>
+        public static void Type(Control control, string text)
         {
             control.Focus();
+            Call(control, "OnEnter", EventArgs.Empty);
+            control.Text = text;
+        }
+
+        /// <summary>Leaves a field (its Leave handler runs).</summary>
+        public static void Leave(Control control)
+        {
+            Call(control, "OnLeave", EventArgs.Empty);
+        }
+
+        /// <summary>Presses Enter in a field, as the KeyPress handlers wired by the form see it.</summary>
+        public static void Enter(Control control)
+        {
             Call(control, "OnKeyPress", new KeyPressEventArgs('\r'));
             Pump(50);
         }
