@@ -197,7 +197,7 @@ namespace QuadeTra.EmployeeManage
                     txtIDColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     // The ID column is hidden but still bound, because saving reads each person's
                     // ID from it.
-                    txtIDColumn.Width = 0;
+                    txtIDColumn.Width = txtIDColumn.MinimumWidth;
                     txtIDColumn.Visible = false;
                     dgGrid.Columns.Add(txtIDColumn);
                 }
@@ -620,7 +620,7 @@ namespace QuadeTra.EmployeeManage
                 txtIDColumn.ReadOnly = false;
                 txtIDColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
                 txtIDColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                txtIDColumn.Width = 0;
+                txtIDColumn.Width = txtIDColumn.MinimumWidth;
                 txtIDColumn.Visible = false;
                 dgGrid.Columns.Add(txtIDColumn);
 
