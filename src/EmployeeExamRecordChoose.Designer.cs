@@ -89,7 +89,10 @@ namespace QuadeTra.EmployeeManage
             this.lstEmployee.DisplayMember = "Title";
             this.lstEmployee.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lstEmployee.FormattingEnabled = true;
+            this.lstEmployee.IntegralHeight = false;
+            this.lstEmployee.Location = new System.Drawing.Point(3, 17);
             this.lstEmployee.Name = "lstEmployee";
+            this.lstEmployee.Size = new System.Drawing.Size(194, 310);
             this.lstEmployee.TabIndex = 0;
             // 
             // groupBox2
@@ -109,7 +112,10 @@ namespace QuadeTra.EmployeeManage
             this.lstContent.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lstContent.FormattingEnabled = true;
             this.lstContent.HorizontalScrollbar = true;
+            this.lstContent.IntegralHeight = false;
+            this.lstContent.Location = new System.Drawing.Point(3, 17);
             this.lstContent.Name = "lstContent";
+            this.lstContent.Size = new System.Drawing.Size(354, 310);
             this.lstContent.TabIndex = 0;
             // 
             // btnOK

@@ -92,6 +92,15 @@ namespace QuadeTra.EmployeeManage.Tests
             Ui.Field<DateTimePicker>(batch, "dtExamDate").Value = date;
         }
 
+        /// <summary>The first employee gets contents 1 and 3, the second content 2; 稽查科, 刘, June of the year.</summary>
+        private static void CheckAndDescribe(EmployeeExamRecordBatch batch, DataGridView grid, Seed seed)
+        {
+            Check(grid, seed.Employees[0], seed.Contents[0], true);
+            Check(grid, seed.Employees[0], seed.Contents[2], true);
+            Check(grid, seed.Employees[1], seed.Contents[1], true);
+            Describe(batch, seed, "稽查科", "刘", new DateTime(Year, 6, 1));
+        }
+
         /// <summary>The card's stored totals, and its totals summed from its detail lines.</summary>
         private static void AssertCard(int cardID, float deduction, float bonus)
         {
@@ -115,10 +124,7 @@ namespace QuadeTra.EmployeeManage.Tests
                 DataGridView grid = New(batch, seed);
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal(5, grid.Columns.Count);
-                Check(grid, seed.Employees[0], seed.Contents[0], true);
-                Check(grid, seed.Employees[0], seed.Contents[2], true);
-                Check(grid, seed.Employees[1], seed.Contents[1], true);
-                Describe(batch, seed, "稽查科", "刘", new DateTime(Year, 6, 1));
+                CheckAndDescribe(batch, grid, seed);
                 Views.Press(batch, "btnSave");
                 Assert.True(batch.IsDisposed);
                 Views.Loaded(records);
@@ -142,10 +148,7 @@ namespace QuadeTra.EmployeeManage.Tests
                 Control records;
                 EmployeeExamRecordBatch batch = OpenBatch(out records);
                 DataGridView grid = New(batch, seed);
-                Check(grid, seed.Employees[0], seed.Contents[0], true);
-                Check(grid, seed.Employees[0], seed.Contents[2], true);
-                Check(grid, seed.Employees[1], seed.Contents[1], true);
-                Describe(batch, seed, "稽查科", "刘", new DateTime(Year, 6, 1));
+                CheckAndDescribe(batch, grid, seed);
                 Views.Press(batch, "btnSave");
                 int first = SavedBatch(seed);
 
