@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using QuadeTra.EmployeeManage.Tests.Support;
 using Xunit;
 
@@ -10,7 +11,7 @@ namespace QuadeTra.EmployeeManage.Tests
         {
             Ui.Run(() =>
             {
-                Assert.Equal(12, Ui.Workbench.MainMenu.Items.Count == 0 ? 0 : Ui.Workbench.MenuItem("CmdEmployee").Owner.Items.Count);
+                Assert.Equal(12, ((ToolStripMenuItem)Ui.Workbench.MainMenu.Items[0]).DropDownItems.Count);
                 Assert.True(Ui.Workbench.MenuItem("CmdEmployee").Enabled);
                 Assert.True(Ui.Workbench.MenuItem("CmdWorkDevelop2").Enabled);
                 Assert.False(Ui.Workbench.MenuItem("CmdEmployeeExamType2").Enabled);
