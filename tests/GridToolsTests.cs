@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -36,9 +37,15 @@ namespace QuadeTra.EmployeeManage.Tests
                 Ui.Field<RadioButton>(sort, "rbDesc").Checked = true;
                 Ui.Field<Button>(sort, "btnOK").PerformClick();
                 Ui.Pump();
-                DateTime[] dates = grid.Rows.Cast<DataGridViewRow>().Select(r => (DateTime)((DataRowView)r.DataBoundItem)["DevelopDate"]).ToArray();
-                Assert.Equal(new DateTime(2999, 1, 2), dates.First());
-                Assert.Equal(dates.OrderByDescending(d => d), dates);
+                Func<DateTime[]> dates = () => grid.Rows.Cast<DataGridViewRow>().Select(r => (DateTime)((DataRowView)r.DataBoundItem)["DevelopDate"]).ToArray();
+                Assert.Equal(new DateTime(2999, 1, 2), dates().First());
+                Assert.Equal(dates().OrderByDescending(d => d), dates());
+
+                // the grid's own header sort finds the column's data property by its spelling
+                grid.Sort(grid.Columns["DevelopDate"], ListSortDirection.Ascending);
+                Ui.Pump();
+                Assert.Equal(new DateTime(1990, 1, 2), dates().First());
+                Assert.Equal(dates().OrderBy(d => d), dates());
 
                 Ui.Field<ToolStripButton>(view, "tbShowColumn").PerformClick();
                 ShowColumn columns = Ui.Open<ShowColumn>();

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -12,6 +13,12 @@ namespace QuadeTra.CommonWeb
     public class ERPWeb
     {
         private static readonly Regex LeadingTop = new Regex(@"^\s*SELECT\s+TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
+        // A word of SQL text; quoted values and comments match too, but give no word.
+        private static readonly Regex Word = new Regex(@"'[^']*'|""[^""]*""|--[^\n]*|/\*.*?\*/|([A-Za-z_][A-Za-z0-9_]*)", RegexOptions.Singleline);
+        // A column declaration of db/schema.sql (embedded into this assembly at build time).
+        private static readonly Regex Declaration = new Regex(@"^\s+([A-Za-z_][A-Za-z0-9_]*)\s+(serial|integer|text|real|date)\b", RegexOptions.Multiline);
+        private static readonly string[] DeclaredColumns = Declaration.Matches(Schema())
+            .Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
         private readonly string connectionString;
 
         public ERPWeb(string connectionString)
@@ -41,6 +48,7 @@ namespace QuadeTra.CommonWeb
                 {
                     adapter.Fill(result, tableName);
                 }
+                Respell(result, sql);
                 ds = result;
                 return true;
             }
@@ -129,6 +137,38 @@ namespace QuadeTra.CommonWeb
                 }
             }
             return code.ToString();
+        }
+
+        /// <summary>
+        /// PostgreSQL folds unquoted names to lower case; SQL Server returns a column as the query spells it
+        /// or, for "*", as its table declares it. Gives each result column that spelling.
+        /// </summary>
+        private static void Respell(DataSet ds, string sql)
+        {
+            Dictionary<string, string> spellings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            IEnumerable<string> queryWords = Word.Matches(sql).Cast<Match>().Where(m => m.Groups[1].Success).Select(m => m.Groups[1].Value);
+            foreach (string word in queryWords.Concat(DeclaredColumns))
+            {
+                if (!spellings.ContainsKey(word))
+                    spellings.Add(word, word);
+            }
+            foreach (DataTable table in ds.Tables)
+            {
+                foreach (DataColumn column in table.Columns)
+                {
+                    string spelling;
+                    if (spellings.TryGetValue(column.ColumnName, out spelling))
+                        column.ColumnName = spelling;
+                }
+            }
+        }
+
+        private static string Schema()
+        {
+            using (StreamReader reader = new StreamReader(typeof(ERPWeb).Assembly.GetManifestResourceStream("schema.sql")))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         private NpgsqlConnection Open()

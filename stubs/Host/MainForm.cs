@@ -160,6 +160,14 @@ namespace QuadeTra.Workbench
             {
                 if (page.Tag == view)
                 {
+                    // Mono's TabControl removes the page before it moves its selected index: select a
+                    // neighbour first (which also shows it), so the focus leaving the page finds a valid tab.
+                    if (tabs.SelectedTab == page && tabs.TabCount > 1)
+                        tabs.SelectedIndex = tabs.SelectedIndex > 0 ? tabs.SelectedIndex - 1 : 1;
+                    else
+                        tabs.Focus();
+                    // Hidden, as the workbench hides a closing view: the view closes its open edit windows.
+                    view.Control.Visible = false;
                     tabs.TabPages.Remove(page);
                     views.Remove(view);
                     view.Dispose();
