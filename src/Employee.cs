@@ -177,8 +177,9 @@ namespace QuadeTra.EmployeeManage {
 
       private void tbFilter_Click(object sender, EventArgs e) {
           EmployeeFilter frm = new EmployeeFilter(ref dicFilter);
-          if (frm.ShowDialog() == DialogResult.OK) {
-              frm.Close();
+          DialogResult result = frm.ShowDialog();
+          frm.Dispose();
+          if (result == DialogResult.OK) {
 
               lblMess.Text = "";
               if (dicFilter.Count == 0) {

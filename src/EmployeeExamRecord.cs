@@ -227,9 +227,10 @@ namespace QuadeTra.EmployeeManage
 		private void tbFilter_Click(object sender, System.EventArgs e)
         {
 			EmployeeExamRecordFilter f = new EmployeeExamRecordFilter(ref dicFilter,this.employeeTypeID);
-			if(f.ShowDialog() == DialogResult.OK)
+			DialogResult result = f.ShowDialog();
+			f.Dispose();
+			if(result == DialogResult.OK)
 			{
-				f.Close();
 				//将过滤器的过滤条件应用于查询，
 				//并将各过滤选项的文本取出，生成查询期的描述
 				lblMess.Text = "";

@@ -121,6 +121,7 @@ namespace QuadeTra.EmployeeManage
             //如果用户关闭了选择窗口,就退出单据的创建
             if (EmployeeExamChooseForm.DialogResult == DialogResult.No)
             {
+                EmployeeExamChooseForm.Dispose();
                 return;
             }
             // The year comes from the chooser's numeric year control and drives the date check and
@@ -132,6 +133,7 @@ namespace QuadeTra.EmployeeManage
 
             //弹出窗口选择的项目集合列
             bsProject.DataSource = EmployeeExamChooseForm.bgProSource;
+            EmployeeExamChooseForm.Dispose();
             bsProject.ResetBindings(false);
             DataBinding(bsEmployee, bsProject);
 
@@ -507,6 +509,7 @@ namespace QuadeTra.EmployeeManage
 
             ChooseBatch batch = new ChooseBatch(employeeTypeID);
             batch.ShowDialog();
+            batch.Dispose();
             BindingSource bd = new BindingSource();
             bd = batch.bdSource;
             bd.ResetBindings(false);

@@ -212,8 +212,9 @@ namespace QuadeTra.EmployeeManage {
 
 		private void tbFilter_Click(object sender, EventArgs e) {
             WorkDevelopFilter frmFilter = new WorkDevelopFilter(ref dicFilter, this.employeeID);
-			if (frmFilter.ShowDialog() == DialogResult.OK) {
-                frmFilter.Close();
+			DialogResult result = frmFilter.ShowDialog();
+			frmFilter.Dispose();
+			if (result == DialogResult.OK) {
 				lblMess.Text = "";
 				// An empty filter dictionary clears the condition and reloads every entry of this
 				// type.
