@@ -133,8 +133,8 @@ namespace QuadeTra.EmployeeManage
 
             //弹出窗口选择的项目集合列
             bsProject.DataSource = EmployeeExamChooseForm.bgProSource;
-            EmployeeExamChooseForm.Dispose();
             bsProject.ResetBindings(false);
+            EmployeeExamChooseForm.Dispose();
             DataBinding(bsEmployee, bsProject);
 
             //当单据中添加的第一列被绑定到数据表时,设置只要增加一个行在主表中,新建按钮就变灰.
@@ -509,9 +509,9 @@ namespace QuadeTra.EmployeeManage
 
             ChooseBatch batch = new ChooseBatch(employeeTypeID);
             batch.ShowDialog();
-            batch.Dispose();
             BindingSource bd = new BindingSource();
             bd = batch.bdSource;
+            batch.Dispose();
             bd.ResetBindings(false);
             // The chooser was closed without a choice, so the current grid and fields stay as they
             // are.
