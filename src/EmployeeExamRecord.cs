@@ -25,6 +25,8 @@ namespace QuadeTra.EmployeeManage
         private string sqlCondition;
 
 		private int enterpriseID;
+		//过滤的管理部门，默认为登录的管理部门
+		private int fdaID = LoginInfo.FdaID;
 		
 		//加载的数据集
 		private DataSet ds ;
@@ -123,11 +125,11 @@ namespace QuadeTra.EmployeeManage
 		}
         public void bgLoadDb_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            ds = new DataSet();
+            DataSet ds = new DataSet();
             string sqlString = "Select EmployeeExamRecord.*,Employee.Name AS Employee,fGetFda.FdaID AS FdaID,";
 			sqlString = sqlString + "fGetFda.Name As Fda From EmployeeExamRecord ";
 			sqlString = sqlString + "INNER JOIN Employee ON Employee.EmployeeID=EmployeeExamRecord.EmployeeID ";
-			sqlString = sqlString + "INNER JOIN fGetFda(" + LoginInfo.FdaID.ToString() + ") fGetFda ON Employee.FdaID = fGetFda.FdaID ";
+			sqlString = sqlString + "INNER JOIN fGetFda(" + fdaID.ToString() + ") fGetFda ON Employee.FdaID = fGetFda.FdaID ";
 			sqlString = sqlString + "INNER JOIN fGetDistrict(" + LoginInfo.DistrictID.ToString() + ") fGetDistrict ON fGetDistrict.DistrictID = Employee.DistrictID ";
             if (employeeTypeID == 1)
             {
@@ -143,14 +145,16 @@ namespace QuadeTra.EmployeeManage
             {
                 throw (new Exception(s));
             }
+            e.Result = ds;
         }
 
         public void bgLoadDb_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error == null)
             {
+                ds = (DataSet)e.Result;
                 dgGrid.DataSource = ds.Tables["EmployeeExamRecord"].DefaultView;
-                if (employeeExamRecordDetail != null)
+                if (employeeExamRecordDetail != null && currentID < dgGrid.Rows.Count)
                 {
                     dgGrid.Rows[currentID].Selected = true;
                     dgGrid.CurrentCell = dgGrid.Rows[currentID].Cells[0];
@@ -234,6 +238,7 @@ namespace QuadeTra.EmployeeManage
 				//将过滤器的过滤条件应用于查询，
 				//并将各过滤选项的文本取出，生成查询期的描述
 				lblMess.Text = "";
+				fdaID = LoginInfo.FdaID;
 				//如果没有过滤条件则显示所有记录
                 if (dicFilter.Count == 0)
                 {
@@ -257,7 +262,7 @@ namespace QuadeTra.EmployeeManage
 							break;
 						case "Fda":
 							lblMess.Text += "管理部门:" + item.Value.Text + " ";
-							LoginInfo.FdaID = int.Parse(item.Value.Value1.ToString());
+							fdaID = int.Parse(item.Value.Value1.ToString());
 							break;
 					}
 

@@ -292,6 +292,8 @@ namespace QuadeTra.EmployeeManage
                 else
                 {
                     dv.Table.RejectChanges();
+                    MessageBox.Show(strErr, "");
+                    return;
                 }
                 //遍历员工集合的每一行数据
                 for (int i = 0; i < dgGrid.Rows.Count; i++)
@@ -350,13 +352,15 @@ namespace QuadeTra.EmployeeManage
                     if (fieldName != "" && fieldName.TrimEnd() != "")
                     {
 
-                        // The person has no yearly record for this year. The batch row just
-                        // inserted is deleted and saving stops. Persons handled earlier in the
-                        // loop keep their updated totals and detail rows.
+                        // The person has no yearly record for this year. What persons handled
+                        // earlier in the loop saved under the batch just inserted is taken back
+                        // as an edit does, the batch row is deleted and saving stops.
                         if (dsEmployee.Tables["EmployeeExamRecord"].Rows.Count == 0)
                         {
                             String Name = dgGrid.Rows[i].Cells[0].Value.ToString();
                             MessageBox.Show(Name + " 未建立" + Year + "年度绩效考核卡！", "");
+                            batchID = Convert.ToInt32(drvBatch["EmployeeExamRecordBatchID"]);
+                            editData();
                             if (!WebUtility.erpweb.DeleteOneKeyRecord(drvBatch["EmployeeExamRecordBatchID"], "EmployeeExamRecordBatch", "EmployeeExamRecordBatchID", out strErr))
                             {
                                 throw new Exception(strErr);
@@ -434,6 +438,8 @@ namespace QuadeTra.EmployeeManage
                             else
                             {
                                 dv.Table.RejectChanges();
+                                MessageBox.Show(strErr, "");
+                                return;
                             }
                         }
                     }
@@ -466,7 +472,7 @@ namespace QuadeTra.EmployeeManage
         private Boolean CheckData()
         {
             //验证考评部门
-            if (txtDepartment.Text == "" && txtDepartment.Text.TrimEnd() == "")
+            if (txtDepartment.Text == "" || txtDepartment.Text.TrimEnd() == "")
             {
                 MessageBox.Show("请输入考评部门!", "");
 
@@ -484,7 +490,7 @@ namespace QuadeTra.EmployeeManage
             }
 
             //验证考评人
-            if (txtPerson.Text == "" && txtPerson.Text.TrimEnd() == "")
+            if (txtPerson.Text == "" || txtPerson.Text.TrimEnd() == "")
             {
                 MessageBox.Show("请输入考评人", "");
                 txtPerson.Focus();
@@ -855,12 +861,13 @@ namespace QuadeTra.EmployeeManage
                 }
             }
             tempFieldName = tempFieldName.TrimEnd(',');
-            StrSql = "Select sum(BonusPoints) as BonusPointsTotal,sum(DeductionPoints) as DeductionPointsTotal ";
-            // The points taken back are the current item values from the content table, summed
-            // over the checked items. For example, items with bonus 2 and 3 reduce the stored
-            // bonus by 5.
-            StrSql += "From EmployeeExamContent Where EmployeeExamContentID in (" + tempFieldName + ")";
-            if (WebUtility.erpweb.LoadDBdata(StrSql, "EmployeeExamContent", out dsContent, out strErr))
+            StrSql = "Select sum(D.BonusPoints) as BonusPointsTotal,sum(D.DeductionPoints) as DeductionPointsTotal ";
+            // The points taken back are the points stored in this person's detail rows of the
+            // batch, as the edit takes them back. For example, rows with bonus 2 and 3 reduce the
+            // stored bonus by 5.
+            StrSql += "From EmployeeExamRecordDetails AS D INNER JOIN EmployeeExamRecord AS E ON E.EmployeeExamRecordID=D.EmployeeExamRecordID ";
+            StrSql += "Where D.EmployeeExamRecordBatchID=@p0 And E.EmployeeID=@p1";
+            if (WebUtility.erpweb.LoadDBdata(StrSql, "EmployeeExamContent", out dsContent, out strErr, batchID, Convert.ToInt32(dgGrid.Rows[dgGrid.CurrentCell.RowIndex].Cells[1].Value)))
             {
                 bonusTotal = Convert.ToDouble(dsContent.Tables["EmployeeExamContent"].Rows[0]["BonusPointsTotal"].ToString());
                 deductionTotal = Convert.ToDouble(dsContent.Tables["EmployeeExamContent"].Rows[0]["DeductionPointsTotal"].ToString());
@@ -897,8 +904,7 @@ namespace QuadeTra.EmployeeManage
                         drv = dv.AddNew();
                         drv.BeginEdit();
                         drv["EmployeeExamRecordID"] = var["EmployeeExamRecordID"];
-                        // The subtraction uses the item sums computed above, not the values stored
-                        // in the detail rows.
+                        // The subtraction uses the stored sums read above.
                         drv["BonusPoints"] = Convert.ToDouble(dsRecord.Tables["EmployeeExamRecord"].Rows[0]["BonusPoints"].ToString()) - bonusTotal;
                         drv["DeductionPoints"] = Convert.ToDouble(dsRecord.Tables["EmployeeExamRecord"].Rows[0]["DeductionPoints"].ToString()) - deductionTotal;
                         sum = 100 + Convert.ToDouble(drv["BonusPoints"].ToString()) - Convert.ToDouble(drv["DeductionPoints"].ToString());

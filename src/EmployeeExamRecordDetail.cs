@@ -77,9 +77,8 @@ namespace QuadeTra.EmployeeManage
 
 		private void EmployeeExamRecordDetail_Disposed(object sender, EventArgs e)
 		{
-			// The child window is disposed only when this panel is hidden at disposal time and the
-			// child is still alive.
-			if (childForm!=null&&this.Visible==false&&childForm.IsDisposed==false)
+			// The child window goes with this panel while it is still alive.
+			if (childForm!=null&&childForm.IsDisposed==false)
 			{
 				childForm.Dispose();
 			}
@@ -237,7 +236,7 @@ namespace QuadeTra.EmployeeManage
 				}
 				else
 				{
-					throw(new Exception(errDesc));
+					MessageBox.Show(errDesc,"",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -355,22 +354,29 @@ namespace QuadeTra.EmployeeManage
 				{
 					dvTest=dataSource.Tables["EmployeeExamRecord"].DefaultView;
 				}
+				else
+				{
+					throw(new Exception(errDesc));
+				}
 				// A new row with the existing EmployeeExamRecordID is added, so GetChanges yields
 				// only that row for the keyed update.
 				drNew=dvTest.AddNew();
 				drNew.BeginEdit();
 				drNew["EmployeeExamRecordID"]=employeeExamRecordID;
 				double deductionPoints = 0,bonusPoints=0,finalPoints=0;
-				// Totals are taken from the displayed grid rows. An empty grid gives 0 for both
-				// totals and a final score of 100.
-				if (dgGrid.Rows.Count>0)
+				// Totals are taken from the displayed grid rows, read on the grid's own thread. An
+				// empty grid gives 0 for both totals and a final score of 100.
+				dgGrid.Invoke((MethodInvoker)delegate
 				{
-					for (int i = 0; i < dgGrid.Rows.Count;i++ )
+					if (dgGrid.Rows.Count>0)
 					{
-						deductionPoints+=Convert.ToDouble(dgGrid.Rows[i].Cells["DeductionPoints"].Value);
-						bonusPoints +=Convert.ToDouble(dgGrid.Rows[i].Cells["BonusPoints"].Value);
+						for (int i = 0; i < dgGrid.Rows.Count;i++ )
+						{
+							deductionPoints+=Convert.ToDouble(dgGrid.Rows[i].Cells["DeductionPoints"].Value);
+							bonusPoints +=Convert.ToDouble(dgGrid.Rows[i].Cells["BonusPoints"].Value);
+						}
 					}
-				}
+				});
 				drNew["BonusPoints"]=bonusPoints;
 				drNew["DeductionPoints"]=deductionPoints;
 				// For example, deductions 5 and 3 with bonus 2 give 100 + 2 - 8 = 94. The result

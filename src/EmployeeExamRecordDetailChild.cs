@@ -536,10 +536,15 @@ namespace QuadeTra.EmployeeManage
                 {
                     strSqlSelect += " AND EmployeeExamContent.Code like '%" + strValue.Replace("'", "''") + "%' ";
                 }
-
-                if (!WebUtility.erpweb.LoadDBdata(strSqlSelect, "EmployeeExamContent", out dsExamContent, out error))
+                else
                 {
-                    throw new Exception(error);
+                    strSqlSelect += " AND EmployeeExamContent.Name like '%' + @p0 + '%' ";
+                }
+
+                if (!WebUtility.erpweb.LoadDBdata(strSqlSelect, "EmployeeExamContent", out dsExamContent, out error, strValue))
+                {
+                    MessageBox.Show(error, "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
                 }
                 AddlstView();
             }

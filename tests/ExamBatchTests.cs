@@ -184,6 +184,7 @@ namespace QuadeTra.EmployeeManage.Tests
                 Views.Press(batch, "btnSelect");
                 grid = Ui.Field<DataGridView>(batch, "dgGrid");
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells[1].Value) == seed.Employees[0]).Cells[0];
+                Db.Scalar("UPDATE EmployeeExamContent SET DeductionPoints = 5 WHERE EmployeeExamContentID = @p0", seed.Contents[0]);
                 Views.Press(batch, "btnDelete");
                 Views.Loaded(records);
                 AssertCard(seed.Cards[0], 0f, 1.5f);
@@ -219,20 +220,23 @@ namespace QuadeTra.EmployeeManage.Tests
         }
 
         [Fact]
-        public void AnEmployeeWithoutACardForTheYearStopsTheSave()
+        public void AnEmployeeWithoutACardForTheYearStopsTheSaveAndTakesBackTheRowsBefore()
         {
             Seed seed = new Seed(cards: false);
-            string name = (string)Db.Scalar("SELECT Name FROM Employee WHERE EmployeeID = @p0", seed.Employees[0]);
             Ui.Run(() =>
             {
                 Control records;
                 EmployeeExamRecordBatch batch = OpenBatch(out records);
-                DataGridView grid = New(batch, seed, employees: 1);
-                Check(grid, seed.Employees[0], seed.Contents[0], true);
+                DataGridView grid = New(batch, seed);
+                int[] rows = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells[1].Value)).ToArray();
+                int card = Db.Id("INSERT INTO EmployeeExamRecord (EmployeeID, Year, EmployeeTypeID, BasePoints, DeductionPoints, BonusPoints, FinalPoints) VALUES (@p0, @p1, 1, 100, 0, 0, 100) RETURNING EmployeeExamRecordID", rows[0], Year);
+                Check(grid, rows[0], seed.Contents[0], true);
+                Check(grid, rows[1], seed.Contents[0], true);
                 Describe(batch, seed, "稽查科", "刘", new DateTime(Year, 6, 1));
                 int batches = Db.Id("SELECT count(*) FROM EmployeeExamRecordBatch");
                 Views.Press(batch, "btnSave");
-                Assert.Equal(new[] { name + " 未建立" + Year + "年度绩效考核卡！" }, Ui.Messages);
+                Assert.Equal(new[] { Db.Scalar("SELECT Name FROM Employee WHERE EmployeeID = @p0", rows[1]) + " 未建立" + Year + "年度绩效考核卡！" }, Ui.Messages);
+                AssertCard(card, 0f, 0f);
                 Assert.Equal(batches, Db.Id("SELECT count(*) FROM EmployeeExamRecordBatch"));
                 Assert.Equal(0, Db.Id("SELECT count(*) FROM EmployeeExamRecordDetails WHERE EmployeeExamContentID = ANY(@p0)", seed.Contents));
             });

@@ -2,7 +2,10 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Npgsql;
+using QuadeTra.CommonWeb;
 using QuadeTra.EmployeeManage.Tests.Support;
+using QuadeTra.SharedWinForm;
 using Xunit;
 
 namespace QuadeTra.EmployeeManage.Tests
@@ -185,6 +188,93 @@ namespace QuadeTra.EmployeeManage.Tests
                 Assert.Contains(Views.Rows(grid), r => (int)r["EmployeeExamRecordID"] == wanted);
                 Assert.All(Views.Rows(grid), r => Assert.Equal(2041, r["Year"]));
                 Assert.DoesNotContain(Views.Rows(grid), r => (int)r["EmployeeExamRecordID"] == other);
+            });
+        }
+
+        [Fact]
+        public void NewWhileTheListReloadsOpensTheCardFromTheShownList()
+        {
+            new Seed().Card(2036);
+            Ui.Run(() =>
+            {
+                Control view = Ui.Command<Control>("CmdExamRecord1");
+                Views.Loaded(view);
+                using (NpgsqlConnection locker = Db.Open())
+                using (NpgsqlTransaction hold = locker.BeginTransaction())
+                {
+                    new NpgsqlCommand("LOCK TABLE EmployeeExamRecord", locker, hold).ExecuteNonQuery();
+                    Views.Click(view, "tbRefresh");
+                    Ui.WaitFor(() => Db.Id("SELECT count(*) FROM pg_locks WHERE NOT granted") > 0, "the reload to wait for the lock");
+                    Views.Child<EmployeeExamNewRecord>(view, "tbNew");
+                }
+                Views.Loaded(view);
+            });
+        }
+
+        [Fact]
+        public void FilterByFdaLeavesTheSignedInUnitAndTheOpenDetailPanelAlone()
+        {
+            Seed seed = new Seed();
+            int fdaID = Db.Id("INSERT INTO Fda (ParentID, Code, Name, FullPath, Flag, Sequence) VALUES (1, @p0, @p0, @p0, 1, 4) RETURNING FdaID", Db.Unique("F"));
+            int below = Db.Id("INSERT INTO EmployeeExamRecord (EmployeeID, Year, EmployeeTypeID, BasePoints, DeductionPoints, BonusPoints, FinalPoints) VALUES (@p0, 2043, 1, 100, 0, 0, 100) RETURNING EmployeeExamRecordID",
+                Db.Id("INSERT INTO Employee (Code, Name, FdaID, DistrictID, EmployeeTypeID, Flag) VALUES (@p0, @p0, @p1, 1, 1, 1) RETURNING EmployeeID", Db.Unique("R"), fdaID));
+            int withLine = seed.Card(2044), newest = seed.Card(2045);
+            Db.Scalar("INSERT INTO EmployeeExamRecordDetails (EmployeeExamRecordID, EmployeeExamContentID, EmployeeExamTypeID, DeductionPoints, BonusPoints, ExamDate) SELECT @p0, EmployeeExamContentID, @p1, 2, 0, '2044-01-01' FROM EmployeeExamContent WHERE Code = @p2", withLine, seed.ExamTypeID, seed.FixedCode);
+            Ui.Run(() =>
+            {
+                int signedIn = LoginInfo.FdaID;
+                Control view = Ui.Command<Control>("CmdExamRecord1");
+                DataGridView grid = Views.Loaded(view);
+                EmployeeExamRecordDetail details = Details(view, grid, withLine);
+                Assert.Equal(1, details.CurrentID);
+                Views.Select(Ui.Field<DataGridView>(details, "dgGrid"), "Code", seed.FixedCode);
+                Views.Click(details, "tbDelete");
+                Recomputed(view, details);
+                foreach (bool byFda in new[] { true, false })
+                {
+                    Ui.OnOpen<EmployeeExamRecordFilter>(filter =>
+                    {
+                        Ui.Pump();
+                        ComboBox units = Ui.Field<ComboBox>(filter, "cboFda");
+                        Ui.Field<CheckBox>(filter, "chkFda").Checked = byFda;
+                        units.SelectedIndex = units.Items.Cast<DataRowView>().ToList().FindIndex(r => (int)r["FdaID"] == fdaID);
+                        Views.Press(filter, "btnOK");
+                    });
+                    Views.Click(view, "tbFilter");
+                    Views.Loaded(view);
+                    Assert.False(Ui.Field<PictureBox>(view, "picProgress").Visible);
+                    Assert.Equal(signedIn, LoginInfo.FdaID);
+                    Assert.Equal(byFda ? new[] { below } : new[] { newest, withLine, below }, Views.Rows(grid).Select(r => (int)r["EmployeeExamRecordID"]).Take(3));
+                }
+            });
+        }
+
+        [Fact]
+        public void ServiceErrorsInTheDetailPanelAreReported()
+        {
+            Seed seed = new Seed();
+            int recordID = seed.Card(2046);
+            Db.Scalar("INSERT INTO EmployeeExamRecordDetails (EmployeeExamRecordID, EmployeeExamContentID, EmployeeExamTypeID, DeductionPoints, BonusPoints, ExamDate) SELECT @p0, EmployeeExamContentID, @p1, 2, 0, '2046-01-01' FROM EmployeeExamContent WHERE Code = @p2", recordID, seed.ExamTypeID, seed.FixedCode);
+            Ui.Run(() =>
+            {
+                Control view = Ui.Command<Control>("CmdExamRecord1");
+                EmployeeExamRecordDetail details = Details(view, Views.Loaded(view), recordID);
+                EmployeeExamRecordDetailChild child = Views.Child<EmployeeExamRecordDetailChild>(details, "tbNew");
+                ERPWeb service = WebUtility.erpweb;
+                WebUtility.erpweb = new ERPWeb(new NpgsqlConnectionStringBuilder(System.Configuration.ConfigurationManager.ConnectionStrings["ERP"].ConnectionString) { Database = "absent" }.ToString());
+                try
+                {
+                    Ui.Field<TextBox>(child, "txtExamContent").Text = seed.FixedCode;
+                    Ui.Answer(DialogResult.No);
+                    child.Close();
+                    Views.Click(details, "tbDelete");
+                }
+                finally
+                {
+                    WebUtility.erpweb = service;
+                }
+                Assert.Equal(2, Ui.Messages.Count(m => m.Contains("\"absent\"")));
+                Assert.Equal(1, Db.Id("SELECT count(*) FROM EmployeeExamRecordDetails WHERE EmployeeExamRecordID = @p0", recordID));
             });
         }
     }

@@ -49,7 +49,7 @@ namespace QuadeTra.EmployeeManage.Tests.Support
                 code, name, employeeTypeID);
         }
 
-        private static NpgsqlConnection Open()
+        public static NpgsqlConnection Open()
         {
             NpgsqlConnection connection = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["ERP"].ConnectionString);
             connection.Open();
