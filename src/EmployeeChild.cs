@@ -100,7 +100,7 @@ namespace QuadeTra.EmployeeManage
                     view["WbCode"] = txtWbCode.Text.Trim();
                     view["PyCode"] = txtPyCode.Text.Trim();
                     view["CardID"] = txtCardID.Text;
-                    view["AppointmentDate"] = dtAppointmentDate.Value.Date;
+                    view["AppointmentDate"] = dtAppointmentDate.Checked ? (object)dtAppointmentDate.Value.Date : DBNull.Value;
                     view["CulturalLevel"] = cboCulturalLevel.Text;
                     view["Political"] = cboPolitical.Text;
                     // Written as 1 or 0 to match the way LoadData reads Flag.
@@ -161,7 +161,7 @@ namespace QuadeTra.EmployeeManage
                     view["WbCode"] = txtWbCode.Text.Trim();
                     view["PyCode"] = txtPyCode.Text.Trim();
                     view["CardID"] = txtCardID.Text;
-                    view["AppointmentDate"] = dtAppointmentDate.Value.Date;
+                    view["AppointmentDate"] = dtAppointmentDate.Checked ? (object)dtAppointmentDate.Value.Date : DBNull.Value;
                     view["CulturalLevel"] = cboCulturalLevel.Text;
                     view["Political"] = cboPolitical.Text;
                     view["Flag"] = (bool)chkFlag.Checked ? 1 : 0;
@@ -251,13 +251,13 @@ namespace QuadeTra.EmployeeManage
             }
             // Fda and district must be chosen through the picker or the code lookup, because those
             // are what set the Tag IDs.
-            if (txtFda.Tag == null && Convert.ToInt32(txtFda.Tag) == 0)
+            if (string.IsNullOrEmpty(Convert.ToString(txtFda.Tag)) || Convert.ToInt32(txtFda.Tag) == 0)
             {
                 MessageBox.Show("请选择所属药监局!", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 btnFda.Focus();
                 return false;
             }
-            if (txtDistrict.Tag == null && Convert.ToInt32(txtDistrict.Tag) == 0)
+            if (string.IsNullOrEmpty(Convert.ToString(txtDistrict.Tag)) || Convert.ToInt32(txtDistrict.Tag) == 0)
             {
                 MessageBox.Show("请选择所属行政区划!", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 btnDistrict.Focus();
@@ -887,6 +887,7 @@ namespace QuadeTra.EmployeeManage
             this.dtAppointmentDate.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.dtAppointmentDate.Location = new System.Drawing.Point(66, 269);
             this.dtAppointmentDate.Name = "dtAppointmentDate";
+            this.dtAppointmentDate.ShowCheckBox = true;
             this.dtAppointmentDate.Size = new System.Drawing.Size(126, 21);
             this.dtAppointmentDate.TabIndex = 29;
             // 

@@ -195,5 +195,29 @@ namespace QuadeTra.EmployeeManage.Tests
                 Assert.Equal("", Ui.Field<Label>(view, "lblMess").Text);
             });
         }
+
+        [Fact]
+        public void EditingStaffWithNoHireDateKeepsItEmptyUntilOneIsChosen()
+        {
+            string code = Db.Unique("E");
+            int id = Db.Employee(code, "钱七", 2);
+            string sql = "SELECT AppointmentDate FROM Employee WHERE EmployeeID = @p0 AND Post = '科员'";
+            Ui.Run(() =>
+            {
+                Control view = Ui.Command<Control>("CmdEmployee");
+                Views.Select(Views.Loaded(view), "Code", code);
+                EmployeeChild child = Views.Child<EmployeeChild>(view, "tbEdit");
+                Ui.Field<ComboBox>(child, "cboPolitical").SelectedIndex = 1;
+                Ui.Field<ComboBox>(child, "cboCulturalLevel").SelectedIndex = 3;
+                Ui.Field<TextBox>(child, "txtPost").Text = "科员";
+                Views.Press(child, "btnSave");
+                Assert.Equal(DBNull.Value, Db.Scalar(sql, id));
+                DateTimePicker picker = Ui.Field<DateTimePicker>(child, "dtAppointmentDate");
+                picker.Checked = true;
+                picker.Value = new DateTime(2019, 7, 8);
+                Views.Press(child, "btnSave");
+                Assert.Equal(new DateTime(2019, 7, 8), Db.Scalar(sql, id));
+            });
+        }
     }
 }
