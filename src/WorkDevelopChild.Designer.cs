@@ -123,6 +123,7 @@ namespace QuadeTra.EmployeeManage {
             this.dtDevelopDate.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.dtDevelopDate.Location = new System.Drawing.Point(67, 15);
             this.dtDevelopDate.Name = "dtDevelopDate";
+            this.dtDevelopDate.ShowCheckBox = true;
             this.dtDevelopDate.Size = new System.Drawing.Size(132, 21);
             this.dtDevelopDate.TabIndex = 4;
             // 

@@ -59,7 +59,7 @@ namespace QuadeTra.EmployeeManage
                     drv["EmployeeID"] = txtEmployee.Tag;
                     drv["Employee"] = txtEmployee.Text;
                     drv["EmployeeCode"] = txtEmployeeCode.Text;
-                    drv["DevelopDate"] = dtDevelopDate.Value.Date;
+                    drv["DevelopDate"] = dtDevelopDate.Checked ? (object)dtDevelopDate.Value.Date : DBNull.Value;
                     drv["Explain"] = txtExplain.Text;
                     drv["Memo"] = txtMemo.Text;
                     drv["EmployeeTypeID"] = employeeTypeID;
@@ -89,7 +89,7 @@ namespace QuadeTra.EmployeeManage
                     drv["EmployeeID"] = txtEmployee.Tag;
                     drv["Employee"] = txtEmployee.Text;
                     drv["EmployeeCode"] = txtEmployeeCode.Text;
-                    drv["DevelopDate"] = dtDevelopDate.Value.Date;
+                    drv["DevelopDate"] = dtDevelopDate.Checked ? (object)dtDevelopDate.Value.Date : DBNull.Value;
                     drv["Explain"] = txtExplain.Text;
                     drv["Memo"] = txtMemo.Text;
                     drv.EndEdit();

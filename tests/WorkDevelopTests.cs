@@ -133,5 +133,26 @@ namespace QuadeTra.EmployeeManage.Tests
                 Assert.DoesNotContain(Views.Rows(type2), r => (int)r["EmployeeID"] == employeeID);
             });
         }
+
+        [Fact]
+        public void EditingAnEntryWithNoDateKeepsItEmptyUntilOneIsChosen()
+        {
+            int id = Db.Id("INSERT INTO WorkDevelop (EmployeeID, EmployeeTypeID, Explain) VALUES (@p0, 1, '宣传') RETURNING WorkDevelopID", Db.Employee(Db.Unique("W"), "郑十", 1));
+            string sql = "SELECT DevelopDate FROM WorkDevelop WHERE WorkDevelopID = @p0 AND Explain = '检查'";
+            Ui.Run(() =>
+            {
+                Control view = Ui.Command<Control>("CmdWorkDevelop1");
+                Views.Select(Views.Loaded(view), "WorkDevelopID", id);
+                WorkDevelopChild child = Views.Child<WorkDevelopChild>(view, "tbEdit");
+                Ui.Field<TextBox>(child, "txtExplain").Text = "检查";
+                Views.Press(child, "btnSave");
+                Assert.Equal(DBNull.Value, Db.Scalar(sql, id));
+                DateTimePicker picker = Ui.Field<DateTimePicker>(child, "dtDevelopDate");
+                picker.Checked = true;
+                picker.Value = new DateTime(2024, 4, 9);
+                Views.Press(child, "btnSave");
+                Assert.Equal(new DateTime(2024, 4, 9), Db.Scalar(sql, id));
+            });
+        }
     }
 }
