@@ -170,6 +170,9 @@ namespace QuadeTra.EmployeeManage {
                     ((DataView)dgGrid.DataSource).Delete(dgGrid.CurrentCell.RowIndex);
                     ((DataView)dgGrid.DataSource).Table.AcceptChanges();
                 }
+                else {
+                    MessageBox.Show(strMess, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
             }
       }
 

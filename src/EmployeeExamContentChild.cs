@@ -294,8 +294,8 @@ namespace QuadeTra.EmployeeManage
             }
             catch (Exception ex)
             {
-                // A load failure is shown and swallowed, leaving the group list empty; saving then
-                // has no selected item to read.
+                // A load failure is shown and swallowed, leaving the group list empty; saving is
+                // then refused until a group is chosen.
                 MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
@@ -499,6 +499,12 @@ namespace QuadeTra.EmployeeManage
             {
                 MessageService.ShowMessage("请填写考评内容!", "");
                 txtName.Focus();
+                return false;
+            }
+            if (cboProjectGroup.SelectedItem == null)
+            {
+                MessageService.ShowMessage("请选择项目分组!", "");
+                cboProjectGroup.Focus();
                 return false;
             }
 			

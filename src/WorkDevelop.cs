@@ -207,6 +207,9 @@ namespace QuadeTra.EmployeeManage {
 					((DataView)dgGrid.DataSource).Delete(dgGrid.CurrentCell.RowIndex);
 					((DataView)dgGrid.DataSource).Table.AcceptChanges();
 				}
+				else {
+					MessageBox.Show(strMsg, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
 			}
 		}
 
