@@ -35,6 +35,12 @@ namespace QuadeTra.EmployeeManage.Tests
             {
                 return Db.Id("INSERT INTO EmployeeExamRecord (EmployeeID, Year, EmployeeTypeID, BasePoints, DeductionPoints, BonusPoints, FinalPoints) VALUES (@p0, @p1, 1, 100, 0, 0, 100) RETURNING EmployeeExamRecordID", EmployeeID, year);
             }
+
+            /// <summary>A detail line of the fixed deduction on the card, dated January 1 of the year.</summary>
+            public void FixedLine(int recordID, int year)
+            {
+                Db.Scalar("INSERT INTO EmployeeExamRecordDetails (EmployeeExamRecordID, EmployeeExamContentID, EmployeeExamTypeID, DeductionPoints, BonusPoints, ExamDate) SELECT @p0, EmployeeExamContentID, @p1, 2, 0, @p2 FROM EmployeeExamContent WHERE Code = @p3", recordID, ExamTypeID, new DateTime(year, 1, 1), FixedCode);
+            }
         }
 
         private static DataRowView Card(DataGridView grid, int recordID)
@@ -147,7 +153,7 @@ namespace QuadeTra.EmployeeManage.Tests
         {
             Seed seed = new Seed();
             int withLines = seed.Card(2033), without = seed.Card(2034);
-            Db.Scalar("INSERT INTO EmployeeExamRecordDetails (EmployeeExamRecordID, EmployeeExamContentID, EmployeeExamTypeID, DeductionPoints, BonusPoints, ExamDate) SELECT @p0, EmployeeExamContentID, @p1, 2, 0, '2033-01-01' FROM EmployeeExamContent WHERE Code = @p2", withLines, seed.ExamTypeID, seed.FixedCode);
+            seed.FixedLine(withLines, 2033);
             Ui.Run(() =>
             {
                 Control view = Ui.Command<Control>("CmdExamRecord1");
@@ -219,7 +225,7 @@ namespace QuadeTra.EmployeeManage.Tests
             int below = Db.Id("INSERT INTO EmployeeExamRecord (EmployeeID, Year, EmployeeTypeID, BasePoints, DeductionPoints, BonusPoints, FinalPoints) VALUES (@p0, 2043, 1, 100, 0, 0, 100) RETURNING EmployeeExamRecordID",
                 Db.Id("INSERT INTO Employee (Code, Name, FdaID, DistrictID, EmployeeTypeID, Flag) VALUES (@p0, @p0, @p1, 1, 1, 1) RETURNING EmployeeID", Db.Unique("R"), fdaID));
             int withLine = seed.Card(2044), newest = seed.Card(2045);
-            Db.Scalar("INSERT INTO EmployeeExamRecordDetails (EmployeeExamRecordID, EmployeeExamContentID, EmployeeExamTypeID, DeductionPoints, BonusPoints, ExamDate) SELECT @p0, EmployeeExamContentID, @p1, 2, 0, '2044-01-01' FROM EmployeeExamContent WHERE Code = @p2", withLine, seed.ExamTypeID, seed.FixedCode);
+            seed.FixedLine(withLine, 2044);
             Ui.Run(() =>
             {
                 int signedIn = LoginInfo.FdaID;
@@ -254,7 +260,7 @@ namespace QuadeTra.EmployeeManage.Tests
         {
             Seed seed = new Seed();
             int recordID = seed.Card(2046);
-            Db.Scalar("INSERT INTO EmployeeExamRecordDetails (EmployeeExamRecordID, EmployeeExamContentID, EmployeeExamTypeID, DeductionPoints, BonusPoints, ExamDate) SELECT @p0, EmployeeExamContentID, @p1, 2, 0, '2046-01-01' FROM EmployeeExamContent WHERE Code = @p2", recordID, seed.ExamTypeID, seed.FixedCode);
+            seed.FixedLine(recordID, 2046);
             Ui.Run(() =>
             {
                 Control view = Ui.Command<Control>("CmdExamRecord1");
